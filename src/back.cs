@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class back : MonoBehaviour
+{
+	public float tim;
+	public float tim2;
+	
+	public virtual void Start()
+	{
+		tim = 0;
+	}
+	
+	public virtual void Update()
+	{
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		// A negative bullet count starts a 3 s timer that ends the round. A count of exactly 0
+		// does not.
+		if (!(gameon.bulletcount >= 0))
+		{
+			tim2 += 1 * Time.deltaTime;
+			if (!(tim2 <= 3))
+			{
+				tim2 = 0;
+				gameon.b = false;
+			}
+		}
+		// When the round is over, it returns to LevelPage after 3 s.
+		if (!gameon.b)
+		{
+			tim += 1 * Time.deltaTime;
+			if (!(tim <= 3))
+			{
+				tim = 0;
+				Application.LoadLevel("LevelPage");
+			}
+		}
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			Application.LoadLevel("LevelPage");
+		}
+	}
+}

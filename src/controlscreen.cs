@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Copies the static crtscreen flag into the controlOn animator parameter every frame.
+/// </summary>
+public class controlscreen : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static bool crtscreen = false;
+	public Animator animator;
+	
+	public virtual void Start()
+	{
+		crtscreen = false;
+	}
+	
+	public virtual void Update()
+	{
+		bool a = true;
+		if (crtscreen == a)
+		{
+			animator.SetBool("controlOn", true);
+		}
+		else
+		{
+			animator.SetBool("controlOn", false);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class lookat : MonoBehaviour
+{
+	private GameObject lookk;
+	
+	public virtual void Start()
+	{
+	}
+	
+	/// <summary>
+	/// Finds Player by name every frame and faces it. Nothing happens while it is missing.
+	/// </summary>
+	public virtual void Update()
+	{
+		lookk = GameObject.Find("Player");
+		if (lookk)
+		{
+			Transform a = lookk.GetComponent<Transform>();
+			transform.LookAt(a);
+		}
+	}
+}

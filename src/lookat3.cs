@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class lookat3 : MonoBehaviour
+{
+	private GameObject lookk;
+	
+	public virtual void Update()
+	{
+		lookk = GameObject.Find("Player");
+		if (lookk)
+		{
+			float a = Vector3.Distance(transform.position, lookk.transform.position);
+			Transform g = lookk.GetComponent<Transform>();
+			// Turns toward the player only beyond 5 units and keeps its facing when closer.
+			if (!(a <= 5))
+			{
+				transform.LookAt(g);
+			}
+		}
+	}
+}
