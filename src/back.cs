@@ -13,9 +13,8 @@ public class back : MonoBehaviour
 	public virtual void Update()
 	{
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-		// A negative bullet count starts a 3 s timer that ends the round. A count of exactly 0
-		// does not.
-		if (!(gameon.bulletcount >= 0))
+		// A bullet count of 0 starts a 3 s timer that ends the round.
+		if (!(gameon.bulletcount > 0))
 		{
 			tim2 += 1 * Time.deltaTime;
 			if (!(tim2 <= 3))

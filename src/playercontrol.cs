@@ -124,9 +124,9 @@ public class playercontrol : MonoBehaviour
         {
             roll2=false;
         }
-        // Keyboard checks run after the touch pads and overwrite moveR, moveL, roll1 and roll2, so
-        // a held pad takes effect only while the matching arrow key is also held.
-        if (Input.GetKey(KeyCode.RightArrow))
+        // Keyboard checks run after the touch pads and set moveR, moveL, roll1 and roll2 again, so
+        // they count a held pad as well as its arrow key.
+        if (Input.GetKey(KeyCode.RightArrow) || joystick.IsFingerDown())
         {
             if (gro==flag)
             {
@@ -141,7 +141,7 @@ public class playercontrol : MonoBehaviour
         {
             moveR=false;
         }
-        if (Input.GetKey(KeyCode.LeftArrow))
+        if (Input.GetKey(KeyCode.LeftArrow) || joystick2.IsFingerDown())
         {
             if (gro==flag)
             {
@@ -156,7 +156,7 @@ public class playercontrol : MonoBehaviour
         {
             moveL=false;
         }
-        if (Input.GetKey(KeyCode.UpArrow))
+        if (Input.GetKey(KeyCode.UpArrow) || joystick3.IsFingerDown())
         {
             roll1=true;
         }
@@ -164,7 +164,7 @@ public class playercontrol : MonoBehaviour
         {
             roll1=false;
         }
-        if (Input.GetKey(KeyCode.DownArrow))
+        if (Input.GetKey(KeyCode.DownArrow) || joystick4.IsFingerDown())
         {
             roll2=true;
         }

@@ -346,6 +346,20 @@ public class GameTests
 	}
 
 	[Fact]
+	public void PadsAndKeysEachDriveTheCarOnTheGround()
+	{
+		Road();
+		var car = GameObject.Find("dodocar").rigidbody;
+		Play("hit dodocar ground", "touch right", "wait 0.1", "lift right");
+		Assert.True(car.velocity.x > 0);
+		float x = car.velocity.x;
+		Play("key LeftArrow", "wait 0.1", "release LeftArrow");
+		Assert.True(car.velocity.x < x);
+		Play("touch up", "wait 0.1", "lift up");
+		Assert.True(car.angularVelocity.z < 0);
+	}
+
+	[Fact]
 	public void OffTheGroundTheCarTiltsButIsNotPushed()
 	{
 		Road();
@@ -353,5 +367,20 @@ public class GameTests
 		Play("hit dodocar ground", "hit dodocar wheel2", "key RightArrow", "key DownArrow", "wait 0.1");
 		Assert.Equal(0, car.velocity.x);
 		Assert.True(car.angularVelocity.z > 0);
+	}
+
+	[Fact]
+	public void TheLastBulletEndsTheRoundThreeSecondsLater()
+	{
+		Level(1);
+		for (int i = 0; i < 20; i++)
+		{
+			Play("enter Player enemybody", "wait 1.2", "exit Player enemybody");
+		}
+		Assert.Contains("text=Bullets : 0", Show("bullets"));
+		Assert.Contains("active=True", Play("wait 2.8", "show gun"));
+		Assert.Contains("active=False", Play("wait 0.4", "show gun"));
+		Assert.DoesNotContain("LevelPage", Play("wait 2.6"));
+		Assert.Contains("scene 4 LevelPage", Play("wait 0.3"));
 	}
 }
