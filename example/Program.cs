@@ -1,4 +1,4 @@
-// Plays the engine's part: builds the scenes, runs the frames and turns typed lines into input.
+// Stand-in for the engine as host: builds the scenes, runs the frames and turns typed lines into input.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

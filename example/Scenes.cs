@@ -1,4 +1,4 @@
-// The host's list of scenes, built in code: what the editor's scene files would hold.
+// Stand-in for the editor's scene files: the host's list of scenes, built in code.
 using UnityEngine;
 
 public partial class Host
