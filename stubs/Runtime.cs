@@ -147,21 +147,9 @@ namespace UnityEngine
 			}
 			if (Time.timeScale != 0)
 			{
-				foreach (var s in scripts)
-				{
-					if (s.started && Runs(s))
-					{
-						Call(s, "FixedUpdate");
-					}
-				}
+				CallStarted(scripts, "FixedUpdate");
 			}
-			foreach (var s in scripts)
-			{
-				if (s.started && Runs(s))
-				{
-					Call(s, "Update");
-				}
-			}
+			CallStarted(scripts, "Update");
 			foreach (var o in due.Where(p => p.Value <= clock).Select(p => p.Key).ToList())
 			{
 				Remove(o);
@@ -169,6 +157,18 @@ namespace UnityEngine
 			if (next.HasValue)
 			{
 				Load(next.Value);
+			}
+		}
+
+		// Each started script that still runs when its turn comes.
+		static void CallStarted(List<MonoBehaviour> scripts, string method)
+		{
+			foreach (var s in scripts)
+			{
+				if (s.started && Runs(s))
+				{
+					Call(s, method);
+				}
 			}
 		}
 
