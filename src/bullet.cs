@@ -57,6 +57,7 @@ public class bullet : MonoBehaviour
 			UnityEngine.Object.Instantiate(blast[2], transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject, 1);
 			gameon.b = false;
+			TargetCount.playerdie = true;
 		}
 	}
 	
@@ -73,7 +74,6 @@ public class bullet : MonoBehaviour
 			UnityEngine.Object.Instantiate(blast[2], transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
 			gameon.b = false;
-			// Only the trigger path sets the death flag that shows the game-over text.
 			TargetCount.playerdie = true;
 		}
 	}

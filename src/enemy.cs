@@ -104,16 +104,13 @@ public class enemy : MonoBehaviour
 					}
 				}
 			}
-			// This runs on every frame after death, so Destroy is called again and diepos is
-			// re-rolled each time.
+			// This runs on every frame after death, so Destroy is called again each time.
 			if (die == q)
 			{
 				gun1.SetActive(false);
 				gun2.SetActive(false);
 				enemymode = 3;
 				UnityEngine.Object.Destroy(gameObject, 5);
-				// The int range 0 to 2 yields 0 or 1.
-				diepos = Random.Range(0, 2);
 				if (diepos == 0)
 				{
 					animator.SetBool("stand", false);
@@ -152,6 +149,8 @@ public class enemy : MonoBehaviour
 		if (col.gameObject.name == "Bullet(Clone)")
 		{
 			die = true;
+			// The int range 0 to 2 yields 0 or 1.
+			diepos = Random.Range(0, 2);
 			UnityEngine.Object.Instantiate(blast, shootpoint.transform.position, shootpoint.transform.rotation);
 			collider.enabled = false;
 			// Kills add to the count only while it is at most the build index.

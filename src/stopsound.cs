@@ -37,6 +37,7 @@ public class stopsound : MonoBehaviour
             PlayerPrefs.SetFloat("vol",1.0f);
             PlayerPrefs.Save();
         }
+        sound=PlayerPrefs.GetFloat("vol")==0;
     }
 
     public virtual void Update()
@@ -67,7 +68,7 @@ public class stopsound : MonoBehaviour
             audio.clip=soundclip;
             audio.Play();
             // Each trigger entry toggles the setting, alternating saved volume between 1 and 0,
-            // starting with 1.
+            // starting from the saved volume.
             if (sound==flag)
             {
                 sound=false;

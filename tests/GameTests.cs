@@ -117,22 +117,24 @@ public class GameTests
 	[Fact]
 	public void TheSoundButtonTogglesTheSavedVolume()
 	{
-		Play("wait 5.1", "enter TriggerPoint sound", "wait 0.02");
+		Assert.Contains("volume=1 prefs soundck=1 vol=1", Play("wait 5.1", "show"));
+		Play("enter TriggerPoint sound", "wait 0.02");
 		Assert.Contains("scale=(3.2, 1.2, 1.2)", Show("sound"));
-		Assert.Contains("volume=1 prefs soundck=1 vol=1", Play("show"));
-		Play("exit TriggerPoint sound", "enter TriggerPoint sound", "wait 0.02");
 		Assert.Contains("volume=0 prefs soundck=1 vol=0", Play("show"));
 		Assert.Contains("active=True", Show("soundoff"));
 		Assert.Contains("active=False", Show("soundon"));
+		Play("exit TriggerPoint sound", "enter TriggerPoint sound", "wait 0.02");
+		Assert.Contains("volume=1 prefs soundck=1 vol=1", Play("show"));
 		Assert.Contains("scale=(3, 1, 1)", Play("exit TriggerPoint sound", "show sound"));
 	}
 
 	[Fact]
-	public void OnlyTheFirstLaunchTurnsTheSoundOn()
+	public void OnlyTheFirstLaunchTurnsTheSoundOnAndASavedOffTurnsOnAtOnePress()
 	{
-		Play("wait 5.1", "enter TriggerPoint sound", "exit TriggerPoint sound", "enter TriggerPoint sound", "wait 0.02");
+		Play("wait 5.1", "enter TriggerPoint sound", "wait 0.02");
 		Launch();
 		Assert.Contains("volume=0 prefs soundck=2 vol=0", Play("wait 5.1", "show"));
+		Assert.Contains("volume=1 prefs soundck=2 vol=1", Play("enter TriggerPoint sound", "wait 0.02", "show"));
 	}
 
 	[Fact]
@@ -211,7 +213,7 @@ public class GameTests
 		Play("enter Player enemybody", "wait 1.2", "hit Playerhead Bullet(Clone)", "wait 0.1");
 		Assert.Contains("active=True", Show("blast2(Clone)"));
 		Assert.Contains("active=False", Show("gun"));
-		Assert.Contains("active=False", Show("gameover"));
+		Assert.Contains("active=True", Show("gameover"));
 		Assert.Contains("scene 4 LevelPage", Play("wait 3"));
 	}
 
@@ -238,10 +240,16 @@ public class GameTests
 		Level(2);
 		var foe = GameObject.Find("enemybody").GetComponent<enemy>();
 		Play("enter Player enemybody", "wait 1.2", "hit enemybody Bullet(Clone)", "wait 0.1");
-		Assert.Matches(" on=die[12]$", Show("enemybody").TrimEnd());
+		string dead = Show("enemybody");
+		Assert.Matches(" on=die[12]$", dead.TrimEnd());
 		Assert.False(foe.gun1.activeSelf || foe.gun2.activeSelf || foe.headd.collider.enabled || foe.collider.enabled);
 		Assert.Contains("text=Targets : 1/2", Show("targets"));
-		Assert.Contains("on=die", Play("wait 4.8", "show enemybody"));
+		// The death pose is rolled once and held.
+		for (int i = 0; i < 20; i++)
+		{
+			Assert.Equal(dead, Play("wait 0.02", "show enemybody"));
+		}
+		Assert.Contains("on=die", Play("wait 4.4", "show enemybody"));
 		Assert.Contains("enemybody active=True pos=(10, 0, 30) rot=(0, 0, 0) scale=(1, 1, 1) color=(1, 1, 1, 1) on=stand", Play("wait 0.2", "show enemybody"));
 	}
 
