@@ -36,7 +36,6 @@ public class TargetCount : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool h = true;
 		if (targettgui)
 		{
 			// Shows the bullet count.
@@ -55,7 +54,7 @@ public class TargetCount : MonoBehaviour
 			int a = Application.loadedLevel + 1;
 			nextleveltext.GetComponent<TextMesh>().text = string.Empty + a;
 		}
-		if (playerdie == h)
+		if (playerdie)
 		{
 			gameovertext.SetActive(true);
 		}

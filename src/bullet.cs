@@ -17,11 +17,10 @@ public class bullet : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool a = true;
-		if (gameon.b == a)
+		if (gameon.b)
 		{
 			transform.Translate(0, 0, 120 * Time.deltaTime);
-			if (player.slowmotion == a)
+			if (player.slowmotion)
 			{
 				if (cam)
 				{

@@ -16,8 +16,7 @@ public class controlscreen : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool a = true;
-		if (crtscreen == a)
+		if (crtscreen)
 		{
 			animator.SetBool("controlOn", true);
 		}

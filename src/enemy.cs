@@ -43,8 +43,7 @@ public class enemy : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool q = true;
-		if (gameon.b == q)
+		if (gameon.b)
 		{
 			// Looked up by name every frame. A null result only skips the gun aiming.
 			lookat = GameObject.Find("Playerhead");
@@ -105,7 +104,7 @@ public class enemy : MonoBehaviour
 				}
 			}
 			// This runs on every frame after death, so Destroy is called again each time.
-			if (die == q)
+			if (die)
 			{
 				gun1.SetActive(false);
 				gun2.SetActive(false);

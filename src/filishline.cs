@@ -14,10 +14,9 @@ public class filishline : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool g = true;
 		// Runs every frame once the finish is reached, saving the score and the next level as
 		// donelevel each time.
-		if (levelcompleted == g)
+		if (levelcompleted)
 		{
 			PlayerPrefs.SetFloat("score", score.f);
 			PlayerPrefs.Save();

@@ -16,8 +16,7 @@ public class finishscreen : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool a = true;
-		if (c == a)
+		if (c)
 		{
 			animator.SetBool("finishOn", true);
 		}

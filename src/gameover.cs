@@ -16,8 +16,7 @@ public class gameover : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool a = true;
-		if (gameoverscreen == a)
+		if (gameoverscreen)
 		{
 			animator.SetBool("gameoverOn", true);
 		}

@@ -20,7 +20,6 @@ public class levelclicks : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool a = true;
 		if (!(PlayerPrefs.GetFloat("loadlevel") < lev))
 		{
 			lockk.SetActive(false);
@@ -29,7 +28,7 @@ public class levelclicks : MonoBehaviour
 		{
 			lockk.SetActive(true);
 		}
-		if (leveload == a)
+		if (leveload)
 		{
 			loadingScreen.SetActive(true);
 			tim += 1 * Time.deltaTime;

@@ -18,8 +18,7 @@ public class pause : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
-        if (d==flag)
+        if (d)
         {
             pausescreen.e=true;
             controlscreen.crtscreen=true;

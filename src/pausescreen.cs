@@ -16,9 +16,8 @@ public class pausescreen : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Drives the animator every frame from a static flag that other scripts set.
-        if (e==flag)
+        if (e)
         {
             animator1.SetBool("pauseOn",true);
         }

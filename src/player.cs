@@ -37,17 +37,16 @@ public class player : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool a = true;
 		if (!gameon.b)
 		{
 			gun.SetActive(false);
 		}
-		if (gameon.b == a)
+		if (gameon.b)
 		{
 			// Both cameras get the same field of view every frame.
 			cam1.camera.fieldOfView = camzoomnum;
 			cam2.camera.fieldOfView = camzoomnum;
-			if (aimfire == a)
+			if (aimfire)
 			{
 				targetActive.GetComponent<Renderer>().material.color = Color.red;
 				autoshoot += 1 * Time.deltaTime;
@@ -88,8 +87,7 @@ public class player : MonoBehaviour
 	
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		bool a = true;
-		if (gameon.b == a && col.gameObject.name == "enemybody")
+		if (gameon.b && col.gameObject.name == "enemybody")
 		{
 			aimfire = true;
 		}

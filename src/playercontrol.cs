@@ -48,7 +48,6 @@ public class playercontrol : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         Joystick joystick = touchpad1;
         Joystick joystick2 = touchpad2;
         Joystick joystick3 = touchpad3;
@@ -57,30 +56,30 @@ public class playercontrol : MonoBehaviour
         carbody=GameObject.Find("dodocar");
         wheel2=GameObject.Find("wheel2");
         // Push force applies only while grounded; tilt torque applies even in the air.
-        if (gro==flag)
+        if (gro)
         {
-            if (moveR==flag)
+            if (moveR)
             {
                 // Scaling by deltaTime keeps the push per second steady across frame rates.
                 carbody.rigidbody.AddForce(new Vector3(speed*200,0,0)*Time.deltaTime);
             }
-            else if (moveL==flag)
+            else if (moveL)
             {
                 carbody.rigidbody.AddForce(new Vector3(-speed*200,0,0)*Time.deltaTime);
             }
         }
-        if (roll1==flag)
+        if (roll1)
         {
             carbody.rigidbody.AddTorque(new Vector3(0,0,-10000)*Time.deltaTime);
         }
-        else if (roll2==flag)
+        else if (roll2)
         {
             carbody.rigidbody.AddTorque(new Vector3(0,0,10000)*Time.deltaTime);
         }
         // Forces were applied above from last frame's flags, so input takes effect one frame late.
         if (joystick.IsFingerDown())
         {
-            if (gro==flag)
+            if (gro)
             {
                 moveR=true;
             }
@@ -95,7 +94,7 @@ public class playercontrol : MonoBehaviour
         }
         if (joystick2.IsFingerDown())
         {
-            if (gro==flag)
+            if (gro)
             {
                 moveL=true;
             }
@@ -128,7 +127,7 @@ public class playercontrol : MonoBehaviour
         // they count a held pad as well as its arrow key.
         if (Input.GetKey(KeyCode.RightArrow) || joystick.IsFingerDown())
         {
-            if (gro==flag)
+            if (gro)
             {
                 moveR=true;
             }
@@ -143,7 +142,7 @@ public class playercontrol : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.LeftArrow) || joystick2.IsFingerDown())
         {
-            if (gro==flag)
+            if (gro)
             {
                 moveL=true;
             }

@@ -16,8 +16,7 @@ public class resume : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
-        if (pauseoff==flag)
+        if (pauseoff)
         {
             // Restores time at once so the 10-frame countdown below can advance.
             Time.timeScale=1.0f;

@@ -60,7 +60,6 @@ public class stopsound : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        bool flag = true;
         if (col.gameObject.name=="TriggerPoint")
         {
             // Enlarges the button while pressed; OnTriggerExit restores the size.
@@ -69,7 +68,7 @@ public class stopsound : MonoBehaviour
             audio.Play();
             // Each trigger entry toggles the setting, alternating saved volume between 1 and 0,
             // starting from the saved volume.
-            if (sound==flag)
+            if (sound)
             {
                 sound=false;
                 vol=1.0f;
