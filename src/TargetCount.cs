@@ -51,8 +51,7 @@ public class TargetCount : MonoBehaviour
 		}
 		if (nextleveltext)
 		{
-			int a = Application.loadedLevel + 1;
-			nextleveltext.GetComponent<TextMesh>().text = string.Empty + a;
+			nextleveltext.GetComponent<TextMesh>().text = string.Empty + (Application.loadedLevel + 1);
 		}
 		if (playerdie)
 		{
@@ -74,14 +73,14 @@ public class TargetCount : MonoBehaviour
 			if (!(tim <= 5))
 			{
 				tim = 0;
-				int g = Application.loadedLevel + 1;
+				int next = Application.loadedLevel + 1;
 				// This only raises the saved unlock level, so replaying an earlier level never
 				// lowers it.
-				if (!(PlayerPrefs.GetFloat("loadlevel") > g))
+				if (!(PlayerPrefs.GetFloat("loadlevel") > next))
 				{
-					PlayerPrefs.SetFloat("loadlevel", g);
+					PlayerPrefs.SetFloat("loadlevel", next);
 				}
-				Application.LoadLevel(g);
+				Application.LoadLevel(next);
 			}
 		}
 		if (TotalTarget < Application.loadedLevel)

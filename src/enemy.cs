@@ -84,16 +84,14 @@ public class enemy : MonoBehaviour
 					animator.SetBool("shoot", true);
 					if (lookat)
 					{
-						Transform a = lookat.GetComponent<Transform>();
-						gun1.transform.LookAt(a);
+						gun1.transform.LookAt(lookat.transform);
 					}
 					if (lookobject)
 					{
 						// Copies only the yaw of lookobject. Pitch and roll are kept.
-						float g = lookobject.transform.eulerAngles.y;
-						Vector3 h = transform.eulerAngles;
-						h.y = g;
-						transform.eulerAngles = h;
+						Vector3 angles = transform.eulerAngles;
+						angles.y = lookobject.transform.eulerAngles.y;
+						transform.eulerAngles = angles;
 					}
 					Shoottim += 1 * Time.deltaTime;
 					if (!(Shoottim <= shootTime))

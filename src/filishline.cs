@@ -20,8 +20,7 @@ public class filishline : MonoBehaviour
 		{
 			PlayerPrefs.SetFloat("score", score.f);
 			PlayerPrefs.Save();
-			int a = Application.loadedLevel + 1;
-			PlayerPrefs.SetFloat("donelevel", a);
+			PlayerPrefs.SetFloat("donelevel", Application.loadedLevel + 1);
 			PlayerPrefs.Save();
 			controlscreen.crtscreen = true;
 			finishscreen.c = true;

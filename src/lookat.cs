@@ -16,8 +16,7 @@ public class lookat : MonoBehaviour
 		lookk = GameObject.Find("Player");
 		if (lookk)
 		{
-			Transform a = lookk.GetComponent<Transform>();
-			transform.LookAt(a);
+			transform.LookAt(lookk.transform);
 		}
 	}
 }

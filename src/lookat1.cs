@@ -14,8 +14,7 @@ public class lookat1 : MonoBehaviour
 		lookk = GameObject.Find("bullletlook");
 		if (lookk)
 		{
-			Transform a = lookk.GetComponent<Transform>();
-			transform.LookAt(a);
+			transform.LookAt(lookk.transform);
 		}
 	}
 }

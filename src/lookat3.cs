@@ -9,12 +9,11 @@ public class lookat3 : MonoBehaviour
 		lookk = GameObject.Find("Player");
 		if (lookk)
 		{
-			float a = Vector3.Distance(transform.position, lookk.transform.position);
-			Transform g = lookk.GetComponent<Transform>();
+			float distance = Vector3.Distance(transform.position, lookk.transform.position);
 			// Turns toward the player only beyond 5 units and keeps its facing when closer.
-			if (!(a <= 5))
+			if (!(distance <= 5))
 			{
-				transform.LookAt(g);
+				transform.LookAt(lookk.transform);
 			}
 		}
 	}

@@ -6,9 +6,8 @@ public class nextlevel : MonoBehaviour
 {
     public virtual void OnMouseDown()
     {
-        int loadedLevel = Application.loadedLevel;
         // Loads the scene after the current one in build order; there is no check for a last
         // level.
-        Application.LoadLevel(loadedLevel + 1);
+        Application.LoadLevel(Application.loadedLevel + 1);
     }
 }

@@ -48,10 +48,6 @@ public class playercontrol : MonoBehaviour
 
     public virtual void Update()
     {
-        Joystick joystick = touchpad1;
-        Joystick joystick2 = touchpad2;
-        Joystick joystick3 = touchpad3;
-        Joystick joystick4 = touchpad4;
         // Looks the objects up by name every frame; a renamed object makes carbody null here.
         carbody=GameObject.Find("dodocar");
         wheel2=GameObject.Find("wheel2");
@@ -77,7 +73,7 @@ public class playercontrol : MonoBehaviour
             carbody.rigidbody.AddTorque(new Vector3(0,0,10000)*Time.deltaTime);
         }
         // Forces were applied above from last frame's flags, so input takes effect one frame late.
-        if (joystick.IsFingerDown())
+        if (touchpad1.IsFingerDown())
         {
             if (gro)
             {
@@ -92,7 +88,7 @@ public class playercontrol : MonoBehaviour
         {
             moveR=false;
         }
-        if (joystick2.IsFingerDown())
+        if (touchpad2.IsFingerDown())
         {
             if (gro)
             {
@@ -107,7 +103,7 @@ public class playercontrol : MonoBehaviour
         {
             moveL=false;
         }
-        if (joystick3.IsFingerDown())
+        if (touchpad3.IsFingerDown())
         {
             roll1=true;
         }
@@ -115,7 +111,7 @@ public class playercontrol : MonoBehaviour
         {
             roll1=false;
         }
-        if (joystick4.IsFingerDown())
+        if (touchpad4.IsFingerDown())
         {
             roll2=true;
         }
@@ -125,7 +121,7 @@ public class playercontrol : MonoBehaviour
         }
         // Keyboard checks run after the touch pads and set moveR, moveL, roll1 and roll2 again, so
         // they count a held pad as well as its arrow key.
-        if (Input.GetKey(KeyCode.RightArrow) || joystick.IsFingerDown())
+        if (Input.GetKey(KeyCode.RightArrow) || touchpad1.IsFingerDown())
         {
             if (gro)
             {
@@ -140,7 +136,7 @@ public class playercontrol : MonoBehaviour
         {
             moveR=false;
         }
-        if (Input.GetKey(KeyCode.LeftArrow) || joystick2.IsFingerDown())
+        if (Input.GetKey(KeyCode.LeftArrow) || touchpad2.IsFingerDown())
         {
             if (gro)
             {
@@ -155,7 +151,7 @@ public class playercontrol : MonoBehaviour
         {
             moveL=false;
         }
-        if (Input.GetKey(KeyCode.UpArrow) || joystick3.IsFingerDown())
+        if (Input.GetKey(KeyCode.UpArrow) || touchpad3.IsFingerDown())
         {
             roll1=true;
         }
@@ -163,7 +159,7 @@ public class playercontrol : MonoBehaviour
         {
             roll1=false;
         }
-        if (Input.GetKey(KeyCode.DownArrow) || joystick4.IsFingerDown())
+        if (Input.GetKey(KeyCode.DownArrow) || touchpad4.IsFingerDown())
         {
             roll2=true;
         }

@@ -10,8 +10,7 @@ public class reload : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        int loadedLevel = Application.loadedLevel;
-        Application.LoadLevel(loadedLevel);
+        Application.LoadLevel(Application.loadedLevel);
         // Clears the static pause flags, since statics survive the scene load.
         pausescreen.e=false;
         controlscreen.crtscreen=false;

@@ -18,7 +18,7 @@ public class soundloop : MonoBehaviour
     public virtual void Start()
     {
         // Survives scene loads so the music keeps playing across levels.
-        UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(gameObject);
         tim1=0;
         tim2=0;
         // -1 keeps the screen from dimming while playing.
