@@ -20,11 +20,11 @@ public class back : MonoBehaviour
 			if (!(tim2 <= 3))
 			{
 				tim2 = 0;
-				gameon.b = false;
+				gameon.playing = false;
 			}
 		}
 		// When the round is over, it returns to LevelPage after 3 s.
-		if (!gameon.b)
+		if (!gameon.playing)
 		{
 			tim += 1 * Time.deltaTime;
 			if (!(tim <= 3))

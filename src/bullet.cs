@@ -17,7 +17,7 @@ public class bullet : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (gameon.b)
+		if (gameon.playing)
 		{
 			transform.Translate(0, 0, 120 * Time.deltaTime);
 			if (player.slowmotion)
@@ -55,7 +55,7 @@ public class bullet : MonoBehaviour
 		{
 			UnityEngine.Object.Instantiate(blast[2], transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject, 1);
-			gameon.b = false;
+			gameon.playing = false;
 			TargetCount.playerdie = true;
 		}
 	}
@@ -72,7 +72,7 @@ public class bullet : MonoBehaviour
 		{
 			UnityEngine.Object.Instantiate(blast[2], transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
-			gameon.b = false;
+			gameon.playing = false;
 			TargetCount.playerdie = true;
 		}
 	}

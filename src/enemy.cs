@@ -43,7 +43,7 @@ public class enemy : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (gameon.b)
+		if (gameon.playing)
 		{
 			// Looked up by name every frame. A null result only skips the gun aiming.
 			lookat = GameObject.Find("Playerhead");

@@ -18,12 +18,12 @@ public class filishline : MonoBehaviour
 		// donelevel each time.
 		if (levelcompleted)
 		{
-			PlayerPrefs.SetFloat("score", score.f);
+			PlayerPrefs.SetFloat("score", score.points);
 			PlayerPrefs.Save();
 			PlayerPrefs.SetFloat("donelevel", Application.loadedLevel + 1);
 			PlayerPrefs.Save();
 			controlscreen.crtscreen = true;
-			finishscreen.c = true;
+			finishscreen.show = true;
 			playercontrol.moveR = false;
 			playercontrol.moveL = false;
 			playercontrol.roll1 = false;

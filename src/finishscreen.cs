@@ -1,22 +1,23 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the finish panel through finishOn while the static c is set. It is cleared on scene start.
+/// Shows the finish panel through finishOn while the static flag show is
+/// set. It is cleared on scene start.
 /// </summary>
 public class finishscreen : MonoBehaviour
 {
 	[System.NonSerialized]
-	public static bool c = false;
+	public static bool show = false;
 	public Animator animator;
 	
 	public virtual void Start()
 	{
-		c = false;
+		show = false;
 	}
 	
 	public virtual void Update()
 	{
-		if (c)
+		if (show)
 		{
 			animator.SetBool("finishOn", true);
 		}

@@ -12,10 +12,10 @@ public class gunani : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Clears player.aimifire, which lets player switch the shoot animation off.
+	/// Clears player.shooting, which lets player switch the shoot animation off.
 	/// </summary>
 	public virtual void aimfiree()
 	{
-		player.aimifire = false;
+		player.shooting = false;
 	}
 }

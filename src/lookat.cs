@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class lookat : MonoBehaviour
 {
-	private GameObject lookk;
+	private GameObject target;
 	
 	public virtual void Start()
 	{
@@ -13,10 +13,10 @@ public class lookat : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		lookk = GameObject.Find("Player");
-		if (lookk)
+		target = GameObject.Find("Player");
+		if (target)
 		{
-			transform.LookAt(lookk.transform);
+			transform.LookAt(target.transform);
 		}
 	}
 }

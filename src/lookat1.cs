@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class lookat1 : MonoBehaviour
 {
-	private GameObject lookk;
+	private GameObject target;
 	
 	public virtual void Start()
 	{
@@ -11,10 +11,10 @@ public class lookat1 : MonoBehaviour
 	public virtual void Update()
 	{
 		// Looked up each frame by this exact spelling.
-		lookk = GameObject.Find("bullletlook");
-		if (lookk)
+		target = GameObject.Find("bullletlook");
+		if (target)
 		{
-			transform.LookAt(lookk.transform);
+			transform.LookAt(target.transform);
 		}
 	}
 }

@@ -11,7 +11,7 @@ public class pause : MonoBehaviour
     public virtual void Start()
     {
         // Clears the static flags, which otherwise keep their value across scene loads.
-        pausescreen.e=false;
+        pausescreen.show=false;
         controlscreen.crtscreen=false;
         timer=0;
     }
@@ -20,7 +20,7 @@ public class pause : MonoBehaviour
     {
         if (d)
         {
-            pausescreen.e=true;
+            pausescreen.show=true;
             controlscreen.crtscreen=true;
             // Counts frames, not seconds, so the delay before freezing depends on frame rate.
             timer+=1;

@@ -5,19 +5,19 @@ using UnityEngine;
 public class pausescreen : MonoBehaviour
 {
     [NonSerialized]
-    public static bool e;
+    public static bool show;
 
     public Animator animator1;
 
     public virtual void Start()
     {
-        e=false;
+        show=false;
     }
 
     public virtual void Update()
     {
         // Drives the animator every frame from a static flag that other scripts set.
-        if (e)
+        if (show)
         {
             animator1.SetBool("pauseOn",true);
         }

@@ -17,7 +17,7 @@ public class player : MonoBehaviour
 	[System.NonSerialized]
 	public static bool aimfire;
 	[System.NonSerialized]
-	public static bool aimifire;
+	public static bool shooting;
 	private float autoshoot;
 	public Animator ani;
 	public GameObject targetActive;
@@ -37,11 +37,11 @@ public class player : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (!gameon.b)
+		if (!gameon.playing)
 		{
 			gun.SetActive(false);
 		}
-		if (gameon.b)
+		if (gameon.playing)
 		{
 			// Both cameras get the same field of view every frame.
 			cam1.camera.fieldOfView = camzoomnum;
@@ -50,7 +50,7 @@ public class player : MonoBehaviour
 			{
 				targetActive.GetComponent<Renderer>().material.color = Color.red;
 				autoshoot += 1 * Time.deltaTime;
-				aimifire = true;
+				shooting = true;
 				if (!(autoshoot <= 1.1f))
 				{
 					autoshoot = 0;
@@ -76,9 +76,9 @@ public class player : MonoBehaviour
 				autoshoot = 0;
 				targetActive.GetComponent<Renderer>().material.color = Color.white;
 			}
-			// aimifire stays true after a shot until gunani.aimfiree clears it, which keeps the
+			// shooting stays true after a shot until gunani.aimfiree clears it, which keeps the
 			// shoot animation on.
-			if (!aimifire)
+			if (!shooting)
 			{
 				ani.SetBool("shoot", false);
 			}
@@ -87,7 +87,7 @@ public class player : MonoBehaviour
 	
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if (gameon.b && col.gameObject.name == "enemybody")
+		if (gameon.playing && col.gameObject.name == "enemybody")
 		{
 			aimfire = true;
 		}

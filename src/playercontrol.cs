@@ -23,7 +23,7 @@ public class playercontrol : MonoBehaviour
     private float speed;
 
     [NonSerialized]
-    public static bool gro;
+    public static bool grounded;
 
     public playercontrol()
     {
@@ -52,7 +52,7 @@ public class playercontrol : MonoBehaviour
         carbody=GameObject.Find("dodocar");
         wheel2=GameObject.Find("wheel2");
         // Push force applies only while grounded; tilt torque applies even in the air.
-        if (gro)
+        if (grounded)
         {
             if (moveR)
             {
@@ -75,7 +75,7 @@ public class playercontrol : MonoBehaviour
         // Forces were applied above from last frame's flags, so input takes effect one frame late.
         if (touchpad1.IsFingerDown())
         {
-            if (gro)
+            if (grounded)
             {
                 moveR=true;
             }
@@ -90,7 +90,7 @@ public class playercontrol : MonoBehaviour
         }
         if (touchpad2.IsFingerDown())
         {
-            if (gro)
+            if (grounded)
             {
                 moveL=true;
             }
@@ -123,7 +123,7 @@ public class playercontrol : MonoBehaviour
         // they count a held pad as well as its arrow key.
         if (Input.GetKey(KeyCode.RightArrow) || touchpad1.IsFingerDown())
         {
-            if (gro)
+            if (grounded)
             {
                 moveR=true;
             }
@@ -138,7 +138,7 @@ public class playercontrol : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.LeftArrow) || touchpad2.IsFingerDown())
         {
-            if (gro)
+            if (grounded)
             {
                 moveL=true;
             }
@@ -170,18 +170,18 @@ public class playercontrol : MonoBehaviour
     }
 
     /// <summary>
-    /// gro changes only on new contacts: touching any other object clears it, and leaving the
-    /// ground never does.
+    /// grounded changes only on new contacts: touching any other object clears it, and leaving
+    /// the ground never does.
     /// </summary>
     public virtual void OnCollisionEnter(Collision col)
     {
         if (col.gameObject.name=="ground")
         {
-            gro=true;
+            grounded=true;
         }
         else
         {
-            gro=false;
+            grounded=false;
         }
     }
 }

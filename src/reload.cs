@@ -12,7 +12,7 @@ public class reload : MonoBehaviour
     {
         Application.LoadLevel(Application.loadedLevel);
         // Clears the static pause flags, since statics survive the scene load.
-        pausescreen.e=false;
+        pausescreen.show=false;
         controlscreen.crtscreen=false;
     }
 }

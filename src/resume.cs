@@ -25,7 +25,7 @@ public class resume : MonoBehaviour
             // seconds.
             if (timer2>10)
             {
-                pausescreen.e=false;
+                pausescreen.show=false;
                 controlscreen.crtscreen=false;
                 timer2=0;
                 pauseoff=false;

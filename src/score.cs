@@ -6,11 +6,11 @@ using UnityEngine;
 public class score : MonoBehaviour
 {
     [NonSerialized]
-    public static float f;
+    public static float points;
 
     public virtual void Update()
     {
         // Concatenating with an empty string turns the float into display text.
-        guiText.text=RuntimeServices.op_Addition(string.Empty,f);
+        guiText.text=RuntimeServices.op_Addition(string.Empty,points);
     }
 }

@@ -8,13 +8,13 @@ public class soundchange : MonoBehaviour
 
     public virtual void Start()
     {
-        soundloop.destroysound1=soundnum;
+        soundloop.soundnum=soundnum;
     }
 
     public virtual void Update()
     {
         // Rewritten every frame so whichever soundchange is present in the loaded scene chooses
         // the music track.
-        soundloop.destroysound1=soundnum;
+        soundloop.soundnum=soundnum;
     }
 }

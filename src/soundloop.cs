@@ -9,7 +9,7 @@ public class soundloop : MonoBehaviour
     public AudioClip sou2;
 
     [NonSerialized]
-    public static float destroysound1;
+    public static float soundnum;
 
     private float tim1;
 
@@ -27,7 +27,7 @@ public class soundloop : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        if (destroysound1==1)
+        if (soundnum==1)
         {
             tim1+=1;
             // tim1 equals 1 only on the first step after switching, so the clip starts once;
@@ -41,7 +41,7 @@ public class soundloop : MonoBehaviour
                 tim2=0;
             }
         }
-        if (destroysound1==2)
+        if (soundnum==2)
         {
             tim2+=1;
             if (tim2==1)

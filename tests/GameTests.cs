@@ -301,7 +301,7 @@ public class GameTests
 	public void ScoreAndTimeTextsShowTheirValues()
 	{
 		Road();
-		score.f = 2.5f;
+		score.points = 2.5f;
 		time.tTime = 12;
 		Assert.Contains("text=2.5", Play("wait 0.02", "show score"));
 		Assert.Contains("text=12", Show("time"));
