@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -11,6 +10,6 @@ public class score : MonoBehaviour
     public virtual void Update()
     {
         // Concatenating with an empty string turns the float into display text.
-        guiText.text=RuntimeServices.op_Addition(string.Empty,points);
+        guiText.text=string.Empty+points;
     }
 }
