@@ -21,8 +21,8 @@ public class soundloop : MonoBehaviour
         UnityEngine.Object.DontDestroyOnLoad(gameObject);
         tim1=0;
         tim2=0;
-        // -1 keeps the screen from dimming while playing.
-        Screen.sleepTimeout=-1;
+        // Keeps the screen from dimming while playing.
+        Screen.sleepTimeout=SleepTimeout.NeverSleep;
     }
 
     public virtual void FixedUpdate()
