@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the finish panel through finishOn while the static flag show is
-/// set. It is cleared on scene start.
+/// Shows the finish panel through finishOn while the static show flag is set. It is cleared on
+/// scene start.
 /// </summary>
 public class finishscreen : MonoBehaviour
 {
